@@ -62,8 +62,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		internal bool started;
-
 		public void StartCoroutine (string methodName)
 		{
 			Engine.coroutines.Add((IEnumerator)Engine.Call(this, methodName));
@@ -136,6 +134,7 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<IEnumerator> coroutines = new List<IEnumerator>();
 		internal static string pending;
+		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
 		// Starts afresh: the level loads on the first frame.
 		public static void Open (string level) { quit = false; Time.timeScale = 1; pending = level; }
@@ -146,6 +145,7 @@ namespace UnityEngine
 			{
 				objects.Clear();
 				coroutines.Clear();
+				started.Clear();
 				string level = pending;
 				pending = null;
 				levels[level]();
@@ -157,7 +157,7 @@ namespace UnityEngine
 					foreach (Component c in o.components)
 						if (c is MonoBehaviour) behaviours.Add((MonoBehaviour)c);
 			foreach (MonoBehaviour b in behaviours)
-				if (!b.started) { b.started = true; Call(b, "Start"); }
+				if (started.Add(b)) Call(b, "Start");
 			foreach (MonoBehaviour b in behaviours) Call(b, "Update");
 			foreach (IEnumerator c in coroutines.ToArray())
 				if (!c.MoveNext()) coroutines.Remove(c);
