@@ -24,7 +24,7 @@ public class Program
 		GameObject ad = new GameObject("ad");
 		ad.AddComponent<FULLAD_GAME>();
 		Engine.levels["robby"] = () => {
-			Robby_Scirpt robby = new GameObject("Robby").AddComponent<Robby_Scirpt>();
+			Robby_Script robby = new GameObject("Robby").AddComponent<Robby_Script>();
 			robby.text_score = robby.gameObject.AddComponent<UILabel>();
 		};
 		Engine.levels["Game"] = () => {

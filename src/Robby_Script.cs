@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Robby_Scirpt : MonoBehaviour {
+public class Robby_Script : MonoBehaviour {
 
 	public UILabel text_score;
 
